@@ -792,7 +792,7 @@ namespace WcfServiceLibrary_AccessDB
                     }
                 }else if (frage.frage.Equals("K"))
                 {
-                    if (KL.Count == 0)
+                    if (this.KL.Count == 0)
                     {
                         K kr = new K();
                         kr.setS(e.Message);
