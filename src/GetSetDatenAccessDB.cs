@@ -1335,6 +1335,8 @@ namespace WcfServiceLibrary_AccessDB
                             commandUpdate.Connection = connection;
                             commandUpdate.ExecuteNonQuery();
                         }
+                        if (!w)
+                            return false;
                     }
                     catch (Exception)
                     {
@@ -1345,6 +1347,7 @@ namespace WcfServiceLibrary_AccessDB
                             commandUpdate.Connection = connection;
                             commandUpdate.ExecuteNonQuery();
                         }
+                        return false;
                     }
                 }
 
@@ -1406,6 +1409,8 @@ namespace WcfServiceLibrary_AccessDB
                             commandUpdate.Connection = connection;
                             commandUpdate.ExecuteNonQuery();
                         }
+                        if (!w)
+                            return false;
                     }
                     catch (Exception)
                     {
@@ -1460,7 +1465,7 @@ namespace WcfServiceLibrary_AccessDB
                                 using (OleDbDataReader rd = command.ExecuteReader())
                                 { 
                                     vorhr = rd.Read();
-                                    int id = rd.GetInt32(0)+1;
+                                    int id = (rd[0] is DBNull ? 0 : rd.GetInt32(0)) + 1;
                                     kunde.oKID = id.ToString();
                                 }
                             }

@@ -71,12 +71,14 @@ namespace WcfServiceLibrary_AccessDB.Tests
         [Fact]
         public void Kunde_neu_und_bekannt_speichern()
         {
-            Sql("INSERT INTO TBL_KUNDEN (Knummer,KName,oKID) VALUES ('K1','Meier',1)");
             UpdateTBL_KUNDEN kunde = new UpdateTBL_KUNDEN
             {
-                Knummer = "K2", KFirma = "", KName = "Neu", KStrasse = "", KPLZ = "", KOrt = "", KKarte = "", KRabatt = "2.5",
+                Knummer = "K1", KFirma = "", KName = "Meier", KStrasse = "", KPLZ = "", KOrt = "", KKarte = "", KRabatt = "2.5",
                 KComment = "", KDatum = "2026-12-13 00:00:00", KGeburtstag = "2000-01-01 00:00:00", Funktion = "update"
             };
+            Assert.True(service.Update_TBL_KUNDEN(kunde));
+            kunde.Knummer = "K2";
+            kunde.KName = "Neu";
             Assert.True(service.Update_TBL_KUNDEN(kunde));
             kunde.Knummer = "K1";
             kunde.KName = "Meier-Neu";

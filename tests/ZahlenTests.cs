@@ -62,6 +62,20 @@ namespace WcfServiceLibrary_AccessDB.Tests
         }
 
         [Fact]
+        public void Fehler_beim_Zahlen_wird_zurueckgerollt_und_gemeldet()
+        {
+            Zahlen zeileFalsch = Zahlen("Bondrucken", "99999");
+            zeileFalsch.ZahlenTBL_TEMP[0].TpProdPrice = "3,5";
+            Assert.False(service.ZahlenDrucken(zeileFalsch));
+            Zahlen tischFalsch = Zahlen("Bondrucken", "99999");
+            tischFalsch.RestTBL_TISCH.KundenRabatt = "2,5";
+            Assert.False(service.ZahlenDrucken(tischFalsch));
+
+            Assert.Equal("101 5;102 5", string.Join(";", service.GET_TBL_TEMP("all", "1").OrderBy(t => t.getTpTerminalID()).Select(t => t.getTpTerminalID() + " " + t.getTpBonID())));
+            Assert.Equal(0L, Sql("SELECT COUNT(*) FROM TBL_BON"));
+        }
+
+        [Fact]
         public void Tisch_splitten_verschiebt_ohne_Druck()
         {
             Zahlen zahlen = Zahlen("TischSplitten", "7");
