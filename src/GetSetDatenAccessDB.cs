@@ -710,7 +710,6 @@ namespace WcfServiceLibrary_AccessDB
         public List<TBL_KUNDEN> getTBL_KUNDEN(Frage frage)
         {
             List<TBL_KUNDEN> KDAL = new List<TBL_KUNDEN>();
-            List<string> KL = new List<string>();
             if (frage.frage.Equals("K"))
             {
                 this.KL = new List<K>();
@@ -1030,7 +1029,7 @@ namespace WcfServiceLibrary_AccessDB
             return true;
         }
 
-        public bool updateTBL_TEMP_SALDO(Zahlen zahlen0)
+        public bool updateTBL_TEMP_SALDO(Zahlen zahlen)
         {
             try
             {
@@ -1042,15 +1041,15 @@ namespace WcfServiceLibrary_AccessDB
                     }
                     string sql = "UPDATE TBL_TEMP SET ";
                     sql += " tpBestellPrint = tpProdVol ";
-                    sql += " WHERE tpBonID = " + sqlLiteral(zahlen0.RestTBL_TISCH.BonNr) + " AND ";
-                    sql += " tpKellnerID = " + sqlLiteral(zahlen0.RestTBL_TISCH.PersonalID) + " AND (";
+                    sql += " WHERE tpBonID = " + sqlLiteral(zahlen.RestTBL_TISCH.BonNr) + " AND ";
+                    sql += " tpKellnerID = " + sqlLiteral(zahlen.RestTBL_TISCH.PersonalID) + " AND (";
                     sql += " tpKassenID = ? OR ";
                     sql += " tpKassenID = '0')";
                     using (OleDbCommand commandUpdate = new OleDbCommand())
                     {
                         commandUpdate.CommandText = sql;
                         commandUpdate.Connection = connection;
-                        addParameter(commandUpdate, zahlen0.RestTBL_TISCH.KassenID);
+                        addParameter(commandUpdate, zahlen.RestTBL_TISCH.KassenID);
                         commandUpdate.ExecuteNonQuery();
                     }
                 }
@@ -1459,12 +1458,11 @@ namespace WcfServiceLibrary_AccessDB
                         if (!vorh)
                         {
                             sql = " select MAX(ID) FROM TBL_KUNDEN";
-                            bool vorhr = false;
                             using (OleDbCommand command = new OleDbCommand(sql, connection))
                             {
                                 using (OleDbDataReader rd = command.ExecuteReader())
                                 { 
-                                    vorhr = rd.Read();
+                                    rd.Read();
                                     int id = (rd[0] is DBNull ? 0 : rd.GetInt32(0)) + 1;
                                     kunde.oKID = id.ToString();
                                 }

@@ -100,7 +100,7 @@ namespace WcfServiceLibrary_AccessDB
 
         [OperationContract]
         [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
-        bool SaldoZWS(Zahlen zahlen0);
+        bool SaldoZWS(Zahlen zahlen);
 
         [OperationContract]
         [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]

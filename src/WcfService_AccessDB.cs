@@ -240,9 +240,6 @@ namespace WcfServiceLibrary_AccessDB
         public string GET_TBL_GS(string number)
         {
             GetSetDatenAccessDB getSetDatenAccessDB = new GetSetDatenAccessDB();
-            Frage frage = new Frage();
-
-            frage.frage = "all";
 
             string x = getSetDatenAccessDB.get_TBL_GS(number);
 
@@ -498,13 +495,12 @@ namespace WcfServiceLibrary_AccessDB
             return x;
         }
 
-        public bool SaldoZWS(Zahlen zahlen0)
+        public bool SaldoZWS(Zahlen zahlen)
         {
 
             EscPosDrucker.EscPosDrucker escPosDrucker = new EscPosDrucker.EscPosDrucker();
-            Zahlen zahlen = zahlen0;
 
-            string funktion = zahlen0.PrintFunktion;
+            string funktion = zahlen.PrintFunktion;
 
             if (funktion.Equals("Saldo"))
             {
@@ -516,7 +512,7 @@ namespace WcfServiceLibrary_AccessDB
             }
 
             GetSetDatenAccessDB getSetDatenAccessDB = new GetSetDatenAccessDB();
-            getSetDatenAccessDB.updateTBL_TEMP_SALDO(zahlen0);
+            getSetDatenAccessDB.updateTBL_TEMP_SALDO(zahlen);
 
             return true;
         }
